@@ -198,7 +198,7 @@ namespace NationalInstruments.WIF.Utils
 
         private void PadIPAddress(string address)
         {
-            string[] bytes = Regex.Split(address, Regex.Escape(@"."));
+            string[] bytes = Regex.Split(address ?? string.Empty, Regex.Escape(@"."));
             if (bytes.Length == 4)
             {
                 Byte1.Text = bytes[0];

@@ -19,6 +19,8 @@ namespace NationalInstruments.WIF.Utils.Tests
             box.Address = "10.0.0";
             Assert.Equal("10.0.0", IPAddressBox.GetAddress(box));
             Assert.Equal("10 0 0 1", Texts());
+            box.Address = null;
+            Assert.Equal("10 0 0 1", Texts());
         }
 
         [Fact]
