@@ -33,10 +33,10 @@ namespace NationalInstruments.WIF.Utils
 
         private static void OnAddressChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            IPAddressBox x = d as IPAddressBox;
-            if (x != null)
+            IPAddressBox addressBox = d as IPAddressBox;
+            if (addressBox != null)
             {
-                x.PadIPAddress((string)e.NewValue);
+                addressBox.PadIPAddress((string)e.NewValue);
             }
         }
 
